@@ -68,10 +68,9 @@ public class ActiveRingScript : MonoBehaviour {
 
     private void OnTriggerExit(Collider other)
     {
-        // Any exit clears _isColliding, even if other colliders are still inside, because
-        // _collisionCount is not checked.
+        // Still colliding while anything else is inside.
         _collisionCount--;
-        _isColliding = false;
+        _isColliding = _collisionCount > 0;
     }
 
     private void OnTriggerStay(Collider other)
