@@ -1,4 +1,5 @@
 using System;
+using ELNERIO_Global;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -26,7 +27,7 @@ public static class Scenes
 
 	public static void ClickLevel(TitleControllerScript title, string levelName)
 	{
-		for (int i = 0; i < title.LevelSelectContainer.childCount; i++)
+		for (int i = 0; i < GameManager.Instance.LevelList.Count; i++)
 		{
 			var row = title.LevelSelectContainer.GetChild(i);
 			if (row.GetChild(0).GetComponent<Text>().text == levelName)

@@ -83,7 +83,6 @@ public class Transform : Component
 	List<Transform> _children = new List<Transform>();
 
 	public Transform parent { get; private set; }
-	public int childCount => _children.Count;
 	public Transform GetChild(int index) => _children[index];
 
 	public void SetParent(Transform newParent)
