@@ -12,9 +12,7 @@ public static class Program
 		string levelName = args.Length > 0 ? args[0] : GameManager.Instance.LevelList[0].Name;
 		var title = Scenes.Title();
 		title.SendMessage("Start");
-		Input.anyKeyDown = true;
-		title.SendMessage("Update");
-		Input.anyKeyDown = false;
+		Scenes.KeyDownFrame(title);
 		Scenes.ClickLevel(title, levelName);
 		title.SendMessage("Update");
 		if (!title.LevelSelectNext.enabled)

@@ -25,6 +25,13 @@ public static class Scenes
 		return title;
 	}
 
+	public static void KeyDownFrame(TitleControllerScript title)
+	{
+		Input.anyKeyDown = true;
+		title.SendMessage("Update");
+		Input.anyKeyDown = false;
+	}
+
 	public static void ClickLevel(TitleControllerScript title, string levelName)
 	{
 		for (int i = 0; i < GameManager.Instance.LevelList.Count; i++)

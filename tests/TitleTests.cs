@@ -1,5 +1,4 @@
 using ELNERIO_Global;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -12,9 +11,7 @@ public class TitleTests
 	{
 		var title = Scenes.Title();
 		title.SendMessage("Start");
-		Input.anyKeyDown = true;
-		title.SendMessage("Update");
-		Input.anyKeyDown = false;
+		Scenes.KeyDownFrame(title);
 		return title;
 	}
 
