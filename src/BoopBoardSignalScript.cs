@@ -8,7 +8,7 @@ public class BoopBoardSignalScript : MonoBehaviour {
 
     private Renderer _renderer = null;
     private Material _material = null;
-    private Color _color = new Color(0, 0, 0, 0);
+    private Color _color = Color.clear;
     private Color[] _colors = { Color.red, Color.blue, Color.green, Color.yellow, Color.cyan, Color.magenta, new Color(1,1,0) };
 
     public Material InertMaterial;
@@ -110,7 +110,7 @@ public class BoopBoardSignalScript : MonoBehaviour {
     public void MakeGlow()
     {
         _material.globalIlluminationFlags = MaterialGlobalIlluminationFlags.RealtimeEmissive;
-        DynamicGI.SetEmissive(_renderer, new Color(1,1,1,1) * 2 );
+        DynamicGI.SetEmissive(_renderer, Color.white * 2 );
 
         _material.SetColor("_EmissionColor", Color.white );
 

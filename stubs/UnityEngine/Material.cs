@@ -56,6 +56,7 @@ public struct Color
 	public static Color cyan => new(0, 1, 1);
 	public static Color magenta => new(1, 0, 1);
 	public static Color white => new(1, 1, 1);
+	public static Color clear => new(0, 0, 0, 0);
 
 	public static Color operator *(Color c, float f) => new(c.r * f, c.g * f, c.b * f, c.a * f);
 	public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
