@@ -32,7 +32,7 @@ public class TitleControllerScript : MonoBehaviour {
 
 		// Each row takes 60 units, so five levels give a 310-unit content height; the extra 10
 		// matches the row padding.
-		LevelSelectContainer.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, GameManager.Instance.LevelList.Count * 60 + 10);
+		LevelSelectContainer.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, GameManager.Instance.LevelList.Count * 60 + 10);
 
 		for (int i = 0; i < GameManager.Instance.LevelList.Count; i++)
 		{
